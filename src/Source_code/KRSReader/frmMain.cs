@@ -94,7 +94,7 @@ namespace KRSReader
 
             if (this.folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                this.txtPicFile.Text = this.folderBrowserDialog.SelectedPath + @"\";
+                this.txtPicFile.Text = this.folderBrowserDialog.SelectedPath + System.IO.Path.DirectorySeparatorChar;
             }
         }
 
