@@ -10,7 +10,7 @@ namespace KRSReader
     public class frmMain : Form
     {
         private OpenFileDialog openFileDialog;
-        private TextBox txtKRCFile;
+        private TextBox txtKRSFile;
         private Label labKRSFile;
         private Button btnKRSFile;
         private Label labPicFile;
@@ -33,15 +33,15 @@ namespace KRSReader
         {
             try
             {
-                string filePath = this.txtKRCFile.Text;
+                string filePath = this.txtKRSFile.Text;
                 string picPath = this.txtPicFile.Text;
 
                 IOController ioc = new IOController();
                 CoreDataFormat cdf = new CoreDataFormat();
 
-                string krcData = ioc.ReadFiles(filePath);
+                string krsData = ioc.ReadFiles(filePath);
 
-                List<string> list = cdf.getPicHexs(krcData);
+                List<string> list = cdf.getPicHexs(krsData);
 
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -83,7 +83,7 @@ namespace KRSReader
 
             if (this.openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                this.txtKRCFile.Text = this.openFileDialog.FileName;
+                this.txtKRSFile.Text = this.openFileDialog.FileName;
             }
         }
 
@@ -111,7 +111,7 @@ namespace KRSReader
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.txtKRCFile = new System.Windows.Forms.TextBox();
+            this.txtKRSFile = new System.Windows.Forms.TextBox();
             this.labKRSFile = new System.Windows.Forms.Label();
             this.btnKRSFile = new System.Windows.Forms.Button();
             this.labPicFile = new System.Windows.Forms.Label();
@@ -125,13 +125,13 @@ namespace KRSReader
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.SuspendLayout();
             // 
-            // txtKRCFile
+            // txtKRSFile
             // 
-            this.txtKRCFile.Location = new System.Drawing.Point(124, 21);
-            this.txtKRCFile.Name = "txtKRCFile";
-            this.txtKRCFile.ReadOnly = true;
-            this.txtKRCFile.Size = new System.Drawing.Size(227, 21);
-            this.txtKRCFile.TabIndex = 0;
+            this.txtKRSFile.Location = new System.Drawing.Point(124, 21);
+            this.txtKRSFile.Name = "txtKRSFile";
+            this.txtKRSFile.ReadOnly = true;
+            this.txtKRSFile.Size = new System.Drawing.Size(227, 21);
+            this.txtKRSFile.TabIndex = 0;
             // 
             // labKRSFile
             // 
@@ -244,7 +244,7 @@ namespace KRSReader
             this.Controls.Add(this.labPicFile);
             this.Controls.Add(this.btnKRSFile);
             this.Controls.Add(this.labKRSFile);
-            this.Controls.Add(this.txtKRCFile);
+            this.Controls.Add(this.txtKRSFile);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(479, 255);
