@@ -30,7 +30,7 @@ namespace KRSReader
             }
         }
         //16进制->byte[]
-        private static byte[] strToToHexByte(string hexString)
+        private static byte[] strToHexByte(string hexString)
 
         {
 
@@ -103,7 +103,7 @@ namespace KRSReader
             try
             {
                 fileStream = System.IO.File.Create(path);
-                byte[] bytes = strToToHexByte(data);
+                byte[] bytes = strToHexByte(data);
                 fileStream.Write(bytes, 0, bytes.Length);
                 fileStream.Flush();
             }
