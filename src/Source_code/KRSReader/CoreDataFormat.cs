@@ -11,8 +11,7 @@ namespace KRSReader
         public List<string> getPicHexs(string krsData)
         {
             List<string> list = new List<string>();
-            string temp = krsData.Replace("FFD8FFE0", "|");
-            string[] array = temp.Split('|');
+            string[] array = krsData.Replace("FFD8FFE0", "|").Split('|');
             foreach (string ittr in array)
             {
                 if (ittr.LastIndexOf("FFD9") == (ittr.Length - 4))
